@@ -1,0 +1,78 @@
+using System;
+using System.IO.Ports;
+using System.Net.Sockets;
+
+namespace OBP_Library_V2
+{
+  public class OBPAddIPv4Address : OBPMessage
+  {
+    public const UInt32 MESSAGE_ID = 0x00000a12;
+    
+    protected byte mInterfaceIndex = 0;
+    public byte InterfaceIndex { get { return mInterfaceIndex; } set { mInterfaceIndex = value; } }
+    
+    protected byte[] mIPv4Address = new byte[4];
+    /// <summary>
+    /// Exactly four bytes are copied. A shorter array throws and extra bytes are ignored.
+    /// </summary>
+    public byte[] IPv4Address { get { return mIPv4Address; } set { Array.Copy(value, 0, mIPv4Address, 0, mIPv4Address.Length); } }
+
+    public string IPv4AddressString
+    {
+      get
+      {
+        return string.Format("{0}.{1}.{2}.{3}", mIPv4Address[0], mIPv4Address[1], mIPv4Address[2], mIPv4Address[3]);
+      }
+      
+      set
+      {
+        char[] delimiter = { '.' };
+            string[] fields = value.Split(delimiter);
+            int index = 0;
+            foreach(string field in fields) {
+                UInt32 localAddress = 0;
+                try {
+                    localAddress = Convert.ToByte(field);
+                }
+                catch(Exception) { }
+                if (index < mIPv4Address.Length) {
+                    mIPv4Address[index++] = (byte)localAddress;
+                }
+            }
+
+      }
+    }
+    
+    protected byte mNetMask = 0;
+    public byte NetMask { get { return mNetMask; } set { mNetMask = value; } }
+    
+    
+    public OBPAddIPv4Address() : base(MESSAGE_ID) {
+      mHasResponse = false;
+    }
+    
+    public OBPAddIPv4Address(ISendReceive io) : base(MESSAGE_ID, io) {
+      mHasResponse = false;
+    }
+    
+    public OBPAddIPv4Address(OBPBuffer request, OBPBuffer response) : base(MESSAGE_ID, request, response) {
+      mHasResponse = false;
+    }
+
+    public OBPAddIPv4Address(ISendReceive io, OBPBuffer request, OBPBuffer response) : base(MESSAGE_ID, io, request, response) {
+      mHasResponse = false;
+    }
+
+    public override bool Send() {
+      // Populate request fields, prior to Send
+      mRequest.SetImmediateData(mInterfaceIndex);
+      // The request puts the index at 0, the address at 1 to 4 and the netmask at 5. For interface
+      // 0 that is {0,192,168,1,20,mask}, so the mask offset must stay past the address.
+      mRequest.SetImmediateDataAtOffset(mIPv4Address, 1);
+      mRequest.SetImmediateData(mNetMask, 5);
+      
+      bool result = base.Send();      
+      return result;
+    }
+  }
+}

@@ -74,7 +74,7 @@ namespace OBP_Library_V2
             bool status = base.Send();
             // The LED state comes from the response's immediate data; a failed or error response
             // reports 0.
-            mLedStatus = (status && !mResponse.IsError) ? mResponse.ImmediateData0 : 0;
+            mLedStatus = (status && !mResponse.IsError) ? mResponse.GetImmediateUInt() : 0;
             return status;
         }
     }

@@ -292,6 +292,8 @@ namespace OBP_Library_V2
 
         private Span<byte> WritePayload(int offset, int length)
         {
+            // Taken with the trailer's 20 bytes, so a payload that leaves no room for them throws
+            // before anything is changed.
             Span<byte> target = mIOBuffer.AsSpan(PAYLOAD_OFFSET + offset, length + TRAILER_SIZE).Slice(0, length);
             if (offset == 0)
             {

@@ -520,6 +520,8 @@ namespace OBP_Library_V2
             {
                 mSpectrumUint = new uint[0];
                 mSpectrumShort = new ushort[0];
+                mPixelsUint = new uint[0];
+                mPixelsShort = new ushort[0];
                 mSpectrumCount = 0;
                 mTickCount = 0;
                 mIntegrationTime = 0;
@@ -531,8 +533,8 @@ namespace OBP_Library_V2
             mMaxValue = 0;
             mMaxValuePixelNum = 0;
 
-            // Only the array for the width that was read is refreshed; the other width's arrays
-            // keep whatever they held before.
+            // After a good reply only the array for the width that was read is refreshed; the
+            // other width's arrays keep whatever they held before. After a failure all stay empty.
             if (mPixelContainerSize == 1)
             {
                 mSpectrumShort = mResponse.GetPayloadUShortArray(32);
@@ -551,7 +553,7 @@ namespace OBP_Library_V2
                     }
                 }
             }
-            else
+            else if (status && !mResponse.IsError)
             {
                 mSpectrumUint = mResponse.GetPayloadUIntArray(32);
                 mPixelsUint = new uint[mSpectrumUint.Length];

@@ -186,6 +186,13 @@ namespace OBP_Library_V2.Tests
             Assert.Empty(metadata.BufferedSpectrumUint);
             Assert.Empty(metadata.BufferedSpectrumShort);
             Assert.Equal((0u, 0u, (byte)0), (metadata.MaxValue, metadata.SpectrumCount, metadata.PixelContainerSize));
+
+            // A send that fails leaves an earlier good u32 reply in the shared response buffer.
+            io.Preset(OBPGetRawSpectrumMetadata.MESSAGE_ID, Join(new byte[32], 5u, 70000u));
+            OBPBuffer response = Sent(new OBPGetRawSpectrumMetadata(io)).Response;
+            OBPGetRawSpectrumMetadata failed = new OBPGetRawSpectrumMetadata(new OBPBuffer(), response);
+            Assert.False(failed.Send());
+            Assert.Equal((0, 0, 0u, 0), (failed.BufferedSpectrumUint.Length, failed.PixelsUint.Length, failed.MaxValue, failed.MaxValuePixelNum));
         }
 
         /// <summary>

@@ -1270,8 +1270,8 @@ namespace OBP_Library_V2
             uint counter,
             ulong microsecondCounter)
         {
-            // The count is clamped to 1 through MAX_SPECTRA_PER_REQUEST; it must also not exceed
-            // the pool size, since each exposed spectrum is a pool entry.
+            // The count is clamped to 1 through MAX_SPECTRA_PER_REQUEST, and to the pool size,
+            // since each exposed spectrum is a pool entry.
             if (numSpectra < 1)
             {
                 numSpectra = 1;
@@ -1279,6 +1279,10 @@ namespace OBP_Library_V2
             if (numSpectra > MAX_SPECTRA_PER_REQUEST)
             {
                 numSpectra = MAX_SPECTRA_PER_REQUEST;
+            }
+            if (numSpectra > mSpectrumPool.Length)
+            {
+                numSpectra = (uint)mSpectrumPool.Length;
             }
 
             if (mSpectrum == null || mSpectrum.Length != numSpectra)

@@ -34,7 +34,7 @@ namespace OBP_Library_V2
                 try {
                     localAddress = Convert.ToByte(field);
                 }
-                catch(Exception) { }
+                catch(Exception e) { throw new FormatException("Not an IPv4 address: " + value, e); }
                 if (index < mIPv4Address.Length) {
                     mIPv4Address[index++] = (byte)localAddress;
                 }

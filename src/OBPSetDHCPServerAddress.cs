@@ -67,9 +67,9 @@ namespace OBP_Library_V2
                     {
                         b = System.Convert.ToByte(s);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
-                        // Failed conversion to integer, assume 0 instead
+                        throw new FormatException("Not an IPv4 address: " + value, e);
                     }
                     
                     if (i < mIPv4Address.Length)

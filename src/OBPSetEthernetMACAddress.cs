@@ -28,8 +28,9 @@ namespace OBP_Library_V2
       set
       {
         // Fields are hex, split on ':'. For example, "00:1A:2B:3C:4D:5E" gives
-        // {0x00,0x1A,0x2B,0x3C,0x4D,0x5E}. A field that fails to parse or exceeds FF becomes 0,
-        // fields past the sixth are dropped, and missing trailing fields keep their old bytes.
+        // {0x00,0x1A,0x2B,0x3C,0x4D,0x5E}. A field that fails to parse or exceeds FF throws a
+        // FormatException once the fields before it are stored, fields past the sixth are
+        // dropped, and missing trailing fields keep their old bytes.
         char[] delimiter = { ':' };
             string[] fields = value.Split(delimiter);
             int index = 0;
@@ -38,7 +39,7 @@ namespace OBP_Library_V2
                 try {
                     localAddress = Convert.ToByte(field, 16);
                 }
-                catch(Exception) { }
+                catch(Exception e) { throw new FormatException("Not a MAC address: " + value, e); }
                 if (index < mMACAddress.Length) {
                     mMACAddress[index++] = (byte)localAddress;
                 }

@@ -48,9 +48,9 @@ namespace OBP_Library_V2
         public string IPv4AddressString
         {
             get { return String.Format("{0}.{1}.{2}.{3}", mIPv4Address[0], mIPv4Address[1], mIPv4Address[2], mIPv4Address[3]); }
-            // Parsing is lenient. A part that is not a number from 0 to 255 stores 0, only the
-            // first four parts are used, and missing parts leave earlier bytes unchanged. For
-            // example, "239.1.x" stores 239, 1, 0 and keeps byte 3.
+            // A part that is not a number from 0 to 255 throws a FormatException once the parts
+            // before it are stored, only the first four parts are used, and missing parts leave
+            // earlier bytes unchanged. For example, "239.1" stores 239, 1 and keeps bytes 2 and 3.
             set 
             {
                 char[] split = { '.' };
@@ -64,9 +64,9 @@ namespace OBP_Library_V2
                     {
                         b = System.Convert.ToByte(s);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
-                        // Failed conversion to integer, assume 0 instead
+                        throw new FormatException("Not an IPv4 address: " + value, e);
                     }
                     
                     if (i < mIPv4Address.Length)

@@ -41,7 +41,7 @@ namespace OBP_Library_V2
       bool result = base.Send();
       if (result && !mResponse.IsError) {
           // This falls back to 0 on failure or an error reply, which matches a disabled server.
-          mDHCPEnabled = (byte)mResponse.ImmediateData0;
+          mDHCPEnabled = mResponse.ImmediateData0;
       } else {
           mDHCPEnabled = 0;
       }

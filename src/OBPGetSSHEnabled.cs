@@ -39,7 +39,7 @@ namespace OBP_Library_V2
       if (result && !mResponse.IsError) {
           // Only the low byte of ImmediateData0 is kept. A failed transfer or an error reply
           // leaves 0, which reads the same as disabled.
-          mSSHEnabled = (byte)mResponse.ImmediateData0;
+          mSSHEnabled = mResponse.ImmediateData0;
       } else {
           mSSHEnabled = 0;
       }

@@ -39,7 +39,7 @@ namespace OBP_Library_V2
       if (result && !mResponse.IsError) {
           // The mode is the low byte of ImmediateData0. A failed transfer or an error reply also
           // yields 0, so read the mode together with Send's result.
-          mWifiMode = (byte)mResponse.ImmediateData0;
+          mWifiMode = mResponse.ImmediateData0;
       } else {
           mWifiMode = 0;
       }

@@ -39,7 +39,7 @@ namespace OBP_Library_V2
       if (result && !mResponse.IsError) {
           // The security setting is the low byte of ImmediateData0. Zero is also what a failed
           // transfer or an error reply leaves, so read it together with Send's result.
-          mWifiSecurity = (byte)mResponse.ImmediateData0;
+          mWifiSecurity = mResponse.ImmediateData0;
       } else {
           mWifiSecurity = 0;
       }

@@ -97,7 +97,7 @@ namespace OBP_Library_V2
             bool result = base.Send();
 
             //		Extract the command result from the Response Buffer
-            mMaxMasterFrequency = (result && !mResponse.IsError) ? (uint)mResponse.GetImmediateUInt() : (uint)0;
+            mMaxMasterFrequency = (result && !mResponse.IsError) ? mResponse.GetImmediateUInt() : 0;
 
             return (result);
         }
@@ -168,7 +168,7 @@ namespace OBP_Library_V2
             bool result = base.Send();
 
             //		Extract the command result from the Response Buffer
-            mMaxSlaveFrequency = (result && !mResponse.IsError) ? (uint)mResponse.GetImmediateUInt() : (uint)0;
+            mMaxSlaveFrequency = (result && !mResponse.IsError) ? mResponse.GetImmediateUInt() : 0;
 
             return (result);
         }

@@ -30,13 +30,13 @@ namespace OBP_Library_V2
             string[] fields = value.Split(delimiter);
             int index = 0;
             foreach(string field in fields) {
-                UInt32 localAddress = 0;
+                byte addressByte = 0;
                 try {
-                    localAddress = Convert.ToByte(field);
+                    addressByte = Convert.ToByte(field);
                 }
                 catch(Exception e) { throw new FormatException("Not an IPv4 address: " + value, e); }
                 if (index < mIPv4Address.Length) {
-                    mIPv4Address[index++] = (byte)localAddress;
+                    mIPv4Address[index++] = addressByte;
                 }
             }
 

@@ -35,13 +35,13 @@ namespace OBP_Library_V2
             string[] fields = value.Split(delimiter);
             int index = 0;
             foreach(string field in fields) {
-                UInt32 localAddress = 0;
+                byte addressByte = 0;
                 try {
-                    localAddress = Convert.ToByte(field, 16);
+                    addressByte = Convert.ToByte(field, 16);
                 }
                 catch(Exception e) { throw new FormatException("Not a MAC address: " + value, e); }
                 if (index < mMACAddress.Length) {
-                    mMACAddress[index++] = (byte)localAddress;
+                    mMACAddress[index++] = addressByte;
                 }
             }
 

@@ -6,7 +6,7 @@ using static OBP_Library_V2.Tests.TestWire;
 namespace OBP_Library_V2.Tests
 {
     /// <summary>
-    /// The rules and error paths that the jobs rest on.
+    /// The rules and error paths that the messages rest on.
     /// </summary>
     public class RuleTests
     {

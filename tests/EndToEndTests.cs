@@ -5,10 +5,10 @@ using static OBP_Library_V2.Tests.TestWire;
 namespace OBP_Library_V2.Tests
 {
     /// <summary>
-    /// One short test for each job in JOBS.md, through the library's messages and the instrument
-    /// stand-in, the way a caller uses them.
+    /// One short end-to-end test for each use of the library, through its messages and the
+    /// instrument stand-in, the way a caller uses them.
     /// </summary>
-    public class JobTests
+    public class EndToEndTests
     {
         private readonly InstrumentStandIn io = new InstrumentStandIn(8);
 
